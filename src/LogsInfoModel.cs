@@ -1,4 +1,3 @@
-using CTMon.Shared.Models.CTModels;
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.Text.Json.Serialization;
