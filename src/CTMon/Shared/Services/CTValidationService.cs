@@ -77,7 +77,7 @@ namespace CTMon.Shared.Services
 
         public static string CleanupDomain(string domain)
         {
-            return Regex.Replace(domain.Trim(), @"[a-z]+:\/\/", "").Split('/')[0].ToLower();
+            return Regex.Replace(domain.Trim(), @"[a-z]+:\/\/", "", RegexOptions.IgnoreCase).Split('/')[0].ToLower();
         }
 
         public static APIResultModel ValidateInternalDomainReq(InternalDomainsReqModel monitoredDomain)
