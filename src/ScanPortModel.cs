@@ -66,6 +66,10 @@ namespace CTMon.Shared.Models
         [JsonPropertyName("Certificate")]
         public ADCSCertModel Certificate { get; set; }
 
+        public ScanPortWithVulnerabilities()
+        {
+        }
+
         public ScanPortWithVulnerabilities(string host, int port)
         {
             Host = host;
