@@ -210,7 +210,7 @@ namespace CTMon.Shared.Models
 
         public const string MQTT = "MQTT";
 
-        public const string Elasticsearch = "MQTT";
+        public const string Elasticsearch = "Elasticsearch";
 
         public const string RDP = "RDP";
 
@@ -240,7 +240,7 @@ namespace CTMon.Shared.Models
 
         public static readonly List<string> AllowedKeyTypes = new List<string>() {RSA1K,RSA2K,RSA4K,ECDSAP256,ECDSAP384 };
 
-        public static readonly List<string> AllowedProtocols = new List<string>() { HTTPS,SMTP,POP3,NNTP,LDAPS,FTPS,Telnet,IMAPS,MySQL,PostgreSQL,Syslog,OracleDB,IRC,MQTT,MQTT,SQL,RDP,MongoDB };
+        public static readonly List<string> AllowedProtocols = new List<string>() { HTTPS,SMTP,POP3,NNTP,LDAPS,FTPS,Telnet,IMAPS,MySQL,PostgreSQL,Syslog,OracleDB,IRC,MQTT,Elasticsearch,SQL,RDP,MongoDB };
 
 
     }

@@ -99,6 +99,13 @@ namespace CTMon.Shared.Tests
         }
 
         [Fact]
+        public void InternalCertificateProtocolsAreAllowedOnceEach()
+        {
+            Assert.Equal(CTLogConstants.AllowedProtocols.Distinct(), CTLogConstants.AllowedProtocols);
+            Assert.Contains(CTLogConstants.Elasticsearch, CTLogConstants.AllowedProtocols);
+        }
+
+        [Fact]
         public void SIEMPayloadsCarryTheVulnerability()
         {
             var vuln = new DBVulnerabilityModel("www.example.com", CTLogConstants.SHA1VULN, "ab12", CTLogConstants.SHA1VULNDESCRIPTION) { ExtraDomain = "example.com" };
