@@ -68,7 +68,7 @@ namespace CTMon.Shared.Tests
             Assert.Equal("Error: CAA requires a valid domain", CTValidationService.ValidateCAARequest(new CAARequestModel { Domain = "example" }).Message);
         }
 
-        private static SubscriptionModel Sub(string type, string id, string key) => new()
+        private static SubscriptionModel Sub(string? type, string id, string key) => new()
         {
             FriendlyName = "Contoso",
             Owners = Owners(),
@@ -95,7 +95,8 @@ namespace CTMon.Shared.Tests
         [InlineData("Webhook", "ftp://hooks.example.com", "key", "Invalid URL please enter the full URL for example https://examle.splunkcloud.com")]
         [InlineData("Webhook", "https://hooks.example.com/alerts", "", "Invalid shared key")]
         [InlineData("QRadar", "https://qradar.example.com", "key", "Invalid SIEM provider")]
-        public void SIEMConnectionRejectsBadIDsAndMissingKeys(string type, string id, string key, string message)
+        [InlineData(null, "https://qradar.example.com", "key", "Invalid SIEM provider")]
+        public void SIEMConnectionRejectsBadIDsAndMissingKeys(string? type, string id, string key, string message)
         {
             var result = CTValidationService.ValidateSIEMInfo(Sub(type, id, key), new APIResultModel(true), true);
 
@@ -214,6 +215,7 @@ namespace CTMon.Shared.Tests
                 CTValidationService.ValidateInternalAgentEndpoints(twoAgents).Message);
             Assert.Equal("Error: Invalid Agent ID", CTValidationService.ValidateInternalAgentEndpoints(badAgent).Message);
             Assert.Equal("Error: Endpoint cannot be empty", CTValidationService.ValidateInternalAgentEndpoints(noEndpoint).Message);
+            Assert.Equal("Error: Endpoints cannot be empty", CTValidationService.ValidateInternalAgentEndpoints(new()).Message);
         }
 
         [Fact]

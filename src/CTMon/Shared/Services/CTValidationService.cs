@@ -212,6 +212,11 @@ namespace CTMon.Shared.Services
                 return new APIResultModel(false, "Error: Endpoints cannot be null");
             }
 
+            if (endpoints.Count == 0)
+            {
+                return new APIResultModel(false, "Error: Endpoints cannot be empty");
+            }
+
             foreach (var item in endpoints)
             {
                 if (!FormatCheckerService.IsGuid(item.AgentID))
@@ -287,7 +292,7 @@ namespace CTMon.Shared.Services
                 result.Message = "Invalid SIEM provider";
             }
 
-            if (tenantInfo.SIEMType.Equals("Sentinel"))
+            if ("Sentinel".Equals(tenantInfo.SIEMType))
             {
                 if (!FormatCheckerService.IsGuid(tenantInfo.SIEMID))
                 {
@@ -304,7 +309,7 @@ namespace CTMon.Shared.Services
                     }
                 }
             }
-            else if (tenantInfo.SIEMType.Equals("Splunk Cloud"))
+            else if ("Splunk Cloud".Equals(tenantInfo.SIEMType))
             {
                 if (!FormatCheckerService.IsValidUrl(tenantInfo.SIEMID))
                 {
@@ -321,7 +326,7 @@ namespace CTMon.Shared.Services
                     }
                 }
             }
-            else if (tenantInfo.SIEMType.Equals("Webhook"))
+            else if ("Webhook".Equals(tenantInfo.SIEMType))
             {
                 if (!FormatCheckerService.IsValidUrl(tenantInfo.SIEMID))
                 {
