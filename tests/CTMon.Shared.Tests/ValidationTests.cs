@@ -73,7 +73,7 @@ namespace CTMon.Shared.Tests
             FriendlyName = "Contoso",
             Owners = Owners(),
             SIEMConnected = true,
-            SIEMType = type,
+            SIEMType = type!,
             SIEMID = id,
             SIEMKey = key,
         };
