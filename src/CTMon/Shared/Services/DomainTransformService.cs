@@ -89,7 +89,7 @@ namespace CTMon.Shared.Services
                 return subdomains[0];
             }
 
-            if (_endings.TryGetValue(subdomains[subdomains.Length - 2], out var country) &&
+            if (_endings.TryGetValue(subdomains[subdomains.Length - 2], out _) &&
                 subdomains.Length >= 3)
             {
                 return $"{subdomains[subdomains.Length - 3]}.{subdomains[subdomains.Length - 2]}.{subdomains[subdomains.Length - 1]}";
@@ -191,7 +191,6 @@ namespace CTMon.Shared.Services
                 _caaInfo = BuildCAAList();
             }
 
-            string output = string.Empty;
             foreach (var ca in domainChain.CAs)
             {
                 foreach (var caaInfo in _caaInfo)
@@ -215,7 +214,7 @@ namespace CTMon.Shared.Services
 
             }
 
-            return output;
+            return string.Empty;
         }
     }
 }
