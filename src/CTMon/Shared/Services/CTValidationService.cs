@@ -173,22 +173,22 @@ namespace CTMon.Shared.Services
                         $"Error in DNS Range format. Please use the following format first letter - last letter for example a-d");
                 }
 
-                var arrs = agentReq.DNSRange.Split('-');
-                if (arrs.Length != 2)
+                var rangeLetters = agentReq.DNSRange.Split('-');
+                if (rangeLetters.Length != 2)
                 {
                     return new APIResultModel(false,
                         $"Error in DNS Range format. Please use the following format first letter - last letter for example a-d");
                 }
 
 
-                if (arrs[0].Length != 1 || arrs[1].Length != 1)
+                if (rangeLetters[0].Length != 1 || rangeLetters[1].Length != 1)
                 {
                     return new APIResultModel(false,
                         $"Error in DNS Range format. Please use the following format first letter - last letter for example a-d");
                 }
 
-                if (arrs[0][0] >= arrs[1][0] &&
-                    arrs[0][0] != arrs[1][0])
+                if (rangeLetters[0][0] >= rangeLetters[1][0] &&
+                    rangeLetters[0][0] != rangeLetters[1][0])
                 {
                     return new APIResultModel(false, "Error: Invalid pattern in DNS range. The first letter must be earlier in the alphabet than the second letter.");
                 }
