@@ -1,3 +1,5 @@
+using System.Text.Json.Serialization;
+
 namespace CTMon.Shared.Models
 {
     public class CertificateAndDetailsModel
@@ -21,22 +23,22 @@ namespace CTMon.Shared.Models
             Thumbprint = cert.Thumbprint;
         }
 
-        [System.Text.Json.Serialization.JsonPropertyName("SubjectName")]
+        [JsonPropertyName("SubjectName")]
         public string SubjectName { get; set; } = string.Empty;
 
-        [System.Text.Json.Serialization.JsonPropertyName("SubjectAltNames")]
+        [JsonPropertyName("SubjectAltNames")]
         public List<string> SubjectAltNames { get; set; } = new List<string>();
 
-        [System.Text.Json.Serialization.JsonPropertyName("ExpiryDate")]
+        [JsonPropertyName("ExpiryDate")]
         public DateTime ExpiryDate { get; set; } = DateTime.Now;
 
-        [System.Text.Json.Serialization.JsonPropertyName("Issuer")]
+        [JsonPropertyName("Issuer")]
         public string Issuer { get; set; } = string.Empty;
 
-        [System.Text.Json.Serialization.JsonPropertyName("Base64Cert")]
+        [JsonPropertyName("Base64Cert")]
         public string Base64Cert { get; set; } = string.Empty;
 
-        [System.Text.Json.Serialization.JsonPropertyName("Thumbprint")]
+        [JsonPropertyName("Thumbprint")]
         public string Thumbprint { get; set; } = string.Empty;
     }
 }

@@ -12,10 +12,10 @@ namespace CTMon.Shared.Models
             EndpointScans = endpointScans;
         }
 
-        [System.Text.Json.Serialization.JsonPropertyName("MonitoredDomains")]
+        [JsonPropertyName("MonitoredDomains")]
         public List<MonitoredDomainDetailsModel> MonitoredDomains { get; set; } = new List<MonitoredDomainDetailsModel>();
 
-        [System.Text.Json.Serialization.JsonPropertyName("EndpointScans")]
+        [JsonPropertyName("EndpointScans")]
         public List<DBEndpointInformation> EndpointScans { get; set; } = new List<DBEndpointInformation>();
     }
 }
